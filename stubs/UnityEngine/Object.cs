@@ -1,5 +1,6 @@
 // Unity 引擎的替身：Object、GameObject、Component、MonoBehaviour、Transform（只有游戏脚本、示例和测试用到的成员）
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -50,6 +51,12 @@ namespace UnityEngine
 			return go;
 		}
 
+		//场景中激活的某类组件
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			return Scene.objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
+		}
+
 		//载入新场景时保留
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -75,6 +82,12 @@ namespace UnityEngine
 			transform.gameObject = this;
 			components.Add(transform);
 			Scene.objects.Add(this);
+		}
+
+		//场景中按名称找激活的物体
+		public static GameObject Find(string name)
+		{
+			return Scene.objects.Find(go => go.name == name && go.activeInHierarchy);
 		}
 
 		public bool activeInHierarchy

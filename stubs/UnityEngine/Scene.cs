@@ -63,7 +63,7 @@ namespace UnityEngine
 				&& System.Math.Abs(d.z) < (a.size.z + b.size.z) / 2;
 		}
 
-		static void SendAll(GameObject go, string message, object arg)
+		internal static void SendAll(GameObject go, string message, object arg)
 		{
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour b) Send(b, message, arg);
@@ -102,8 +102,7 @@ namespace UnityEngine
 			levels[name]();
 			if (loadedLevelName != name) return;
 			foreach (GameObject go in Scene.objects.ToArray())
-				foreach (Component c in go.components.ToArray())
-					if (c is MonoBehaviour b) Scene.Send(b, "OnLevelWasLoaded", 0);
+				Scene.SendAll(go, "OnLevelWasLoaded", 0);
 		}
 	}
 

@@ -142,7 +142,7 @@ public static class Example
 	public static string Status()
 	{
 		Car car = GameManger.getCurCar;
-		return string.Format("{0,5:F1}s {1,-9} z {2,7:F1} x {3,5:F1} speed {4,4:F1} N2O {5,5:F1} gold {6} distance {7} score {8}",
+		return string.Format("{0,5:F1}s {1,-9} z {2,7:F1} x {3,5:F1} speed {4,4:F1} N2O {5,5:F1} gold {6} distance {7:F1} score {8}",
 			frames / 30f, GameDate.gameStatus, car.transform.position.z, car.transform.position.x, car.getMoveSpeed,
 			car.N2O, PlayerDate.playerGold, GameDate.gameDistance, GameDate.gameScore);
 	}

@@ -82,7 +82,7 @@ public class GameTests
 		StartRace();
 		Frames(30);
 		Assert.InRange(car.getMoveSpeed, 9, 11);
-		Assert.True(GameDate.gameDistance >= 5);
+		Assert.Equal(car.transform.position.z, GameDate.gameDistance, 2);		//距离按行驶路程计算
 		Application.platform = RuntimePlatform.Android;
 		Input.acceleration = new Vector3(-1, 0, 0);
 		Frames(30);
@@ -129,7 +129,7 @@ public class GameTests
 		Frames(60);
 		Assert.False(gold.activeSelf);
 		Assert.Equal(1, PlayerDate.playerGold);
-		Assert.Equal(100, GameDate.gameScore - GameDate.gameDistance);
+		Assert.Equal(100, GameDate.gameScore - (int)GameDate.gameDistance);
 		Assert.Equal("ObjectPool", gold.transform.parent.name);
 
 		Put("Props/N2O", ObjectType.Props, 0, 2);
@@ -266,6 +266,12 @@ public class GameTests
 		Assert.Equal(200, ADManger.ADHight);
 		Screen.height = 1024;
 		Assert.Equal(62, ADManger.ADHight);
+
+		//插页广告打开后加载下一个
+		int loads = 0;
+		GoogleMobileAd.controller.addEventListener("on_interstitial_ad_loaded", () => loads++);
+		ADManger.ShowInterstitial();
+		Assert.True(loads > 0);
 	}
 
 	[Fact]

@@ -25,7 +25,6 @@ namespace UnityEngine
 	{
 		public const float Deg2Rad = System.MathF.PI / 180;
 		public static float Abs(float f) { return System.Math.Abs(f); }
-		public static int CeilToInt(float f) { return (int)System.Math.Ceiling(f); }
 	}
 
 	public static class Time

@@ -187,7 +187,7 @@ public class Car : MonoBehaviour {
 		{
 			curMoveSpeed -= Time.deltaTime * accel;
 		}
-		GameDate.gameDistance += Mathf.CeilToInt(curMoveSpeed * Time.deltaTime);
+		GameDate.gameDistance += curMoveSpeed * Time.deltaTime;
 
 		myTransform.Translate(0,0,curMoveSpeed * Time.deltaTime);
 

@@ -35,11 +35,11 @@ public class GameDate
 		get{return _gameStartGold;}
 	}
 
-	public static int gameDistance;
+	public static float gameDistance;
 
 	public static int gameScore{
 		get{
-			return gameDistance + (PlayerDate.playerGold - gameStartGold)*100;
+			return (int)gameDistance + (PlayerDate.playerGold - gameStartGold)*100;
 		}
 	}
 

@@ -93,5 +93,6 @@ public class ADManger : MonoBehaviour
 	void OnInterstisialsOpen()
 	{
 		IsInterstisialsAdReady = false;
+		GoogleMobileAd.LoadInterstitialAd();	//打开后加载下一个插页广告
 	}
 }

@@ -61,7 +61,7 @@ public class GameDate
 	public static bool InProbability(float pro)
 	{
 		int probility = Random.Range(0,2000);
-		if((float)probility/2000f <= pro)
+		if(probility/2000f <= pro)
 		{
 			return true;
 		}

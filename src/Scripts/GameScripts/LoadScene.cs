@@ -97,13 +97,13 @@ public class LoadScene : MonoBehaviour {
 	//增加一些道具
 	private void AddProps()
 	{
-		int[] yPos = new int[] {-4,0,4}; //道具x轴坐标
+		int[] xPos = new int[] {-4,0,4}; //道具x轴坐标
 
 		GameObject n2oProps = (GameObject)Resources.Load("Props/N2O",typeof(GameObject));
 
 		//增加氮气
 		ObjectPool.AddObject(ObjectType.Props,n2oProps,
-		                     new Vector3(yPos[Random.Range(0,3)],0,20 + endPos.z));
+		                     new Vector3(xPos[Random.Range(0,3)],0,20 + endPos.z));
 
 		//增加金币
 		for(int i=0;i<5;i ++)

@@ -33,7 +33,7 @@ public class Car : MonoBehaviour {
 
 	private int trackNmuber = 1;    //车辆行驶的车道，1中间车道 0左边车道，2又车道
 
-	private int curTrackNumber = 1;
+	private int targetTrackNumber = 1;
 
 	private float shiftAngle;       //当前车辆移动偏移角度
 
@@ -84,7 +84,7 @@ public class Car : MonoBehaviour {
 
 	private Transform myTransform;
 
-	private float myAngles;
+	private float targetAngles;
 
 	private float curAngles;       //当前车辆角度
 
@@ -120,7 +120,7 @@ public class Car : MonoBehaviour {
 	public void SetTrackNumber(int no)
 	{
 		trackNmuber = no;
-		curTrackNumber = no;
+		targetTrackNumber = no;
 	}
 	private void Start () {
 		myTransform = transform;
@@ -191,7 +191,7 @@ public class Car : MonoBehaviour {
 
 		myTransform.Translate(0,0,curMoveSpeed * Time.deltaTime);
 
-		curAngles += (myAngles - curAngles) * Time.deltaTime * 10;
+		curAngles += (targetAngles - curAngles) * Time.deltaTime * 10;
 
 		myTransform.localEulerAngles = new Vector3(0,curAngles,0);
 
@@ -233,7 +233,7 @@ public class Car : MonoBehaviour {
 		}
 		else
 		{
-			myAngles = 0;
+			targetAngles = 0;
 			if(audionObj != null)
 			{
 				Debug.Log("Stop Sifht Sound");
@@ -301,18 +301,18 @@ public class Car : MonoBehaviour {
 				AIToShift();
 			}
 
-			float xPos = curTrackNumber * 4 - 4;
+			float xPos = targetTrackNumber * 4 - 4;
 
-			if(curTrackNumber != trackNmuber)
+			if(targetTrackNumber != trackNmuber)
 			{
-				if(curTrackNumber < trackNmuber)
+				if(targetTrackNumber < trackNmuber)
 				{
 					shiftAngle = 0.15f;
 					Shift(true);
 
 					if(myTransform.position.x < xPos)
 					{
-						trackNmuber = curTrackNumber;
+						trackNmuber = targetTrackNumber;
 						shiftAngle = 0f;
 					}
 				}
@@ -323,7 +323,7 @@ public class Car : MonoBehaviour {
 
 					if(myTransform.position.x > xPos)
 					{
-						trackNmuber = curTrackNumber;
+						trackNmuber = targetTrackNumber;
 						shiftAngle = 0f;
 					}
 				}
@@ -348,16 +348,16 @@ public class Car : MonoBehaviour {
 		}
 		if(myTransform.position.x < GameManger.getCurCar.transform.position.x)
 		{
-			if(curTrackNumber < 2)
+			if(targetTrackNumber < 2)
 			{
-				curTrackNumber += 1;
+				targetTrackNumber += 1;
 			}
 		}
 		if(myTransform.position.x > GameManger.getCurCar.transform.position.x)
 		{
-			if(curTrackNumber > 0)
+			if(targetTrackNumber > 0)
 			{
-				curTrackNumber -= 1;
+				targetTrackNumber -= 1;
 			}
 		}
 	}
@@ -370,11 +370,11 @@ public class Car : MonoBehaviour {
 			if(canShift)
 			{
 				myTransform.Translate(-shiftSpeed * shiftAngle * Time.deltaTime,0,0);
-				myAngles = -40f * shiftAngle;
+				targetAngles = -40f * shiftAngle;
 			}
 			else
 			{
-				myAngles = 0;
+				targetAngles = 0;
 			}
 		}
 		else
@@ -382,11 +382,11 @@ public class Car : MonoBehaviour {
 			if(canShift)
 			{
 				myTransform.Translate(shiftSpeed * shiftAngle * Time.deltaTime, 0, 0);
-				myAngles = 40f * shiftAngle;
+				targetAngles = 40f * shiftAngle;
 			}
 			else
 			{
-				myAngles = 0;
+				targetAngles = 0;
 			}
 		}
 	}
